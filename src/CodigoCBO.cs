@@ -41,8 +41,8 @@ namespace Brabevex.Br
             }
             try
             {
-                // The value is formatted only when numeric; otherwise a 6-character code uses "-"
-                // instead of "." as its separator.
+                // The value is formatted here only when numeric; a 6-character code, numeric or not,
+                // is split with "-".
                 Val = System.Convert.ToInt32(brabevexObj);
                 if (strVal.Length == 4)
                 {
@@ -52,7 +52,7 @@ namespace Brabevex.Br
                 }
                 if (strVal.Length == 6)
                 {
-                    return strVal.Substring(0, 4) + "." + strVal.Substring(4, 2);
+                    return strVal.Substring(0, 4) + "-" + strVal.Substring(4, 2);
                 }
             }
             catch
