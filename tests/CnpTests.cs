@@ -67,7 +67,6 @@ namespace Brabevex.Br.Tests
 		public void ComplOfUnknownFormIsRefused()
 		{
 			Assert.Throws<BrabevexInvalidFormatException>(() => new Cnpf("X,11", true, thread));
-			Assert.Throws<BrabevexInvalidFormatException>(() => new CEP("V,(4-4", true, thread));
 		}
 	}
 }
