@@ -27,7 +27,7 @@ namespace Brabevex.Br.Tests
 		}
 
 		[Fact]
-		public void ConservativeModeCutsToInitialsAndDropsParticles()
+		public void ConservativeModeCutsToInitialsAndRemIntSDropsMiddleNames()
 		{
 			Assert.Equal("Maria A S O Pereira", nome.Abrevia("Maria Aparecida dos Santos Oliveira Pereira", 25, 1, "N", 0));
 			Assert.Equal("Joao Souza", nome.Abrevia("Joao Batista Ferreira Souza", 5, 0, "S", 0));
