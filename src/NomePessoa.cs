@@ -31,9 +31,9 @@ namespace Brabevex.Br
 			base.Prepare("V,120",BrabevexValueType.COMPL_TYPE.complFormat);
 		}
 
-		private string firstName;
-		private string middleName;
-		private string lastName;
+		private string firstName = "";
+		private string middleName = "";
+		private string lastName = "";
 
 		public string FirstName
 		{

@@ -11,6 +11,7 @@ namespace Brabevex.Br.Tests
 		[Fact]
 		public void AbreviaShortensNameToFitItsMaximum()
 		{
+			Assert.Equal("", nome.FirstName + nome.MiddleName + nome.LastName);
 			Assert.Equal("Maria Apa dos S O Pereira", nome.Abrevia("Maria Aparecida dos Santos Oliveira Pereira", 25, 0, "N", 0));
 			Assert.Equal("Maria", nome.FirstName);
 			Assert.Equal("Apa dos S O", nome.MiddleName);
