@@ -34,7 +34,7 @@ namespace Brabevex.Br
 		{
 			get
 			{
-				string obj = System.Convert.ToString((object)brabevexObj);
+				string obj = System.Convert.ToString(brabevexObj);
 				switch(obj.Length)
 				{
 					case 11:
@@ -260,7 +260,7 @@ namespace Brabevex.Br
 				sTmpDig2 = 11 - sTotalSum % 11;
 			}
             // Padding to two characters keeps a leading zero, so digits 0 and 5 compare as "05".
-            sTmpStr =  FillStr(System.Convert.ToString(sTmpDig1 * 10 + sTmpDig2), 2, System.Convert.ToChar("0"), true);
+            sTmpStr =  FillStr(System.Convert.ToString(sTmpDig1 * 10 + sTmpDig2), 2, '0', true);
 			if (sInvalidDig != sTmpStr)
 			{
 				Thread.Exception.Raise("BrabevexCmBr", 1, obj);
@@ -289,7 +289,7 @@ namespace Brabevex.Br
 			// Only the first 11 digits are weighted, and the 12th is the check digit.
 			for (sTmpI=0; sTmpI <=	(sWeights.Length-1); sTmpI++)
 			{
-				sTotalSum = sTotalSum + (sTmpArr[sTmpI] * Convert.ToInt32(sWeights[sTmpI].ToString()));
+				sTotalSum = sTotalSum + (sTmpArr[sTmpI] * sWeights[sTmpI]);
 			}
             // The two decimal digits of sum mod 100 are added, and a one-digit remainder is padded
             // on the right, so 7 becomes 70 and gives 7 + 0.

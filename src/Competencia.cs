@@ -78,9 +78,9 @@ namespace Brabevex.Br
         public override int Compare(Object vl1, Object vl2)
         {
             string c1 = BrabevexString.GetNumber(Convert.ToString(vl1)).PadLeft(6, '0');
-            c1 = BrabevexString.Mid(Convert.ToString(c1), 2, 4) + BrabevexString.Mid(Convert.ToString(c1), 0, 2);
+            c1 = BrabevexString.Mid(c1, 2, 4) + BrabevexString.Mid(c1, 0, 2);
             string c2 = BrabevexString.GetNumber(Convert.ToString(vl2)).PadLeft(6, '0');
-            c2 = BrabevexString.Mid(Convert.ToString(c2), 2, 4) + BrabevexString.Mid(Convert.ToString(c2), 0, 2);
+            c2 = BrabevexString.Mid(c2, 2, 4) + BrabevexString.Mid(c2, 0, 2);
             if (Convert.ToInt32(c1) == Convert.ToInt32(c2))
                 return 0;
             if (Convert.ToInt32(c1) < Convert.ToInt32(c2))
