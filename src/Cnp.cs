@@ -211,7 +211,7 @@ namespace Brabevex.Br
 			int[] sWeights;
 			int sTotalSum;
 			string sTmpStr;
-			string sInvalidDig;
+			string sStoredDig;
 			int sTmpI;
 			int sTmpDig1;
 			int sTmpDig2;
@@ -219,7 +219,7 @@ namespace Brabevex.Br
             sWeights = new int[]{11, 10, 9, 8, 7, 6, 5, 4, 3, 2};
 			sTmpStr = Mid(obj, 0, 9);
 			// These are the two stored check digits, compared at the end with the computed pair.
-			sInvalidDig = Mid(obj, 9, 2);
+			sStoredDig = Mid(obj, 9, 2);
 			sTmpArr = new int[sTmpStr.Length];
 			for (sTmpI=0; sTmpI <	(sTmpStr.Length); sTmpI++)
 			{
@@ -261,7 +261,7 @@ namespace Brabevex.Br
 			}
             // Padding to two characters keeps a leading zero, so digits 0 and 5 compare as "05".
             sTmpStr =  FillStr(System.Convert.ToString(sTmpDig1 * 10 + sTmpDig2), 2, '0', true);
-			if (sInvalidDig != sTmpStr)
+			if (sStoredDig != sTmpStr)
 			{
 				Thread.Exception.Raise("BrabevexCmBr", 1, obj);
                 throw new BrabevexInvalidFormatException(Thread);
