@@ -126,7 +126,7 @@ namespace Brabevex.Br
 			string nomeCmp;
 			int tmpTm;
 			int tmpTmDep, vezes = 0;
-			bool escneo;
+			bool semProxima;
 			//---------------------------------------------------------------
 			//Limpa variaveis
 
@@ -261,14 +261,14 @@ namespace Brabevex.Br
 					// Pega a proxima da lista
 					if (nomeCmp.IndexOf(' ') >= 0)
 					{
-						escneo = false;
+						semProxima = false;
 						Abr = nomeCmp.Substring(0, nomeCmp.IndexOf(' '));
 						nomeCmp = nomeCmp.Substring(Abr.Length + 1);
                         Abr = Abr.Trim();
 					}
 					else
 					{
-						escneo = true;
+						semProxima = true;
 					}
 
 					// Compatibilidade com ABRNOMES
@@ -334,7 +334,7 @@ namespace Brabevex.Br
 						Abr = "";
 					}
 					// Caso abreviação tenha apenas 1 letra ex. N (Neto)
-					else if (escneo == false)
+					else if (semProxima == false)
 					{
 						Abr = (Abr + " ");
 					}
@@ -343,7 +343,7 @@ namespace Brabevex.Br
 					middleName = (middleName + Abr);
 
 					// A primeira pessoa sempre será totalmente abreviada na primeira passada
-					if (escneo == true)
+					if (semProxima == true)
 					{
 						if (vezes == 1)
 						{
